@@ -30,13 +30,13 @@ public class DrivingTests
     }
 
     [Fact]
-    public void SpeedStopsAtTopAndZeroAndRestingCarKeepsStraight()
+    public void SpeedStopsAtTopAndZeroAndSteeringIsBoundedFromRest()
     {
         Play.Start("1");
         Play.Run("tilt 0.5", "touch began 962 100", "wait 10");
         Assert.Equal(0f, Play.Velocity("car").magnitude);
         Assert.Equal(0f, Play.Pose("car").eulerAngles.y);
-        Play.Run("tilt 0", "touch ended 962 100", "touch began 1166 100", "wait 200");
+        Play.Run("touch ended 962 100", "touch began 1166 100", "wait 200");
         Assert.Equal(30f, Play.Velocity("car").magnitude, 3);
     }
 
