@@ -32,7 +32,13 @@ public static class Commands
                 Input.axes[words[1]] = Number(words[2]);
                 break;
             case "collide":
-                Engine.Collide(Engine.Find("car"), (Collider) Engine.Find(words[1]).GetComponent(typeof(Collider)));
+                Collider collider = (Collider) Engine.Find(words[1])?.GetComponent(typeof(Collider));
+                if (collider == null)
+                {
+                    Console.WriteLine("No collider " + words[1]);
+                    return;
+                }
+                Engine.Collide(Engine.Find("car"), collider);
                 break;
             case "wait":
                 for (int i = 0; i < int.Parse(words[1]); i++)

@@ -121,6 +121,12 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Invoke { owner = this, method = methodName, due = Engine.time + time, rate = repeatRate });
         }
 
+        /// <summary>Drops this behaviour's pending invokes of the method.</summary>
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+        }
+
         /// <summary>Runs the routine to its first yield now; Engine resumes it on later frames.</summary>
         public void StartCoroutine(IEnumerator routine)
         {

@@ -36,6 +36,29 @@ public class OnlineTests
     }
 
     [Fact]
+    public void EachMatchSendsThePoseOnOneSchedule()
+    {
+        int messages = 0;
+        System.Action<string, byte[]> received = (sender, data) => messages++;
+        GoogleGPGSAgent.OnMessageReceived += received;
+        try
+        {
+            Play.QuickGame();
+            Play.Run("wait 100");
+            int first = messages;
+            Play.Run("touch began 1211 650", "click 600 150", "wait 2");
+            Play.QuickGame();
+            messages = 0;
+            Play.Run("wait 100");
+            Assert.Equal(first, messages);
+        }
+        finally
+        {
+            GoogleGPGSAgent.OnMessageReceived -= received;
+        }
+    }
+
+    [Fact]
     public void FriendInviteReachesTheRace()
     {
         Play.MainMenu();

@@ -76,6 +76,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 		// loading box.
 		if (bikereacilis == 1 && !Application.loadedLevelName.ToString().Equals("m1")) {
 			GoogleGPGS.Instance().LeaveRoom(roomId1);
+			CancelInvoke("veriyolla");
 			bikereacilis = 0;
 			bikerebu = 0;
 			bikerediger = 0;
