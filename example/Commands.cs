@@ -14,7 +14,7 @@ public static class Commands
         switch (words[0])
         {
             case "touch":
-                Input.touches = new[] { new Touch { phase = Enum.Parse<TouchPhase>(words[1], true), position = new Vector2(Number(words[2]), Number(words[3])) } };
+                Input.touches = new[] { new Touch { phase = Enum.Parse<TouchPhase>(words[1], true), position = new Vector2(Number(words[2]), Number(words[3])), fingerId = words.Length > 4 ? int.Parse(words[4]) : 0 } };
                 break;
             case "click":
                 Engine.click = new Vector2(Number(words[1]), Number(words[2]));

@@ -49,15 +49,19 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            time += FrameTime;
+            time += Time.deltaTime;
             foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
             {
                 behaviour.started = true;
                 Call(behaviour, "Start");
             }
-            Each("FixedUpdate");
-            foreach (Rigidbody body in objects.SelectMany(o => o.components).OfType<Rigidbody>())
-                body.transform.position += body.velocity * FrameTime;
+            // At time scale 0, as in Unity, no fixed step runs and bodies stand still.
+            if (Time.timeScale > 0)
+            {
+                Each("FixedUpdate");
+                foreach (Rigidbody body in objects.SelectMany(o => o.components).OfType<Rigidbody>())
+                    body.transform.position += body.velocity * Time.deltaTime;
+            }
             Each("Update");
             invokes.RemoveAll(i => !objects.Contains(i.owner.gameObject));
             foreach (Invoke invoke in invokes.Where(i => i.due <= time + 1e-6).ToList())

@@ -377,6 +377,7 @@ namespace UnityEngine
 
     public struct Touch
     {
+        public int fingerId;
         public TouchPhase phase;
         public Vector2 position;
     }
@@ -446,7 +447,7 @@ namespace UnityEngine
 
         public static float deltaTime
         {
-            get { return Engine.FrameTime; }
+            get { return Engine.FrameTime * timeScale; }
         }
     }
 

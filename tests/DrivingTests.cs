@@ -14,6 +14,8 @@ public class DrivingTests
         Assert.InRange(Play.Pose("car").position.z, 4f, 6f);
         Assert.Equal(0f, Play.Pose("car").position.x);
         Assert.True(Engine.Find("motorsesi").active);
+        Play.Run("touch moved 600 400 1", "wait 10");
+        Assert.InRange(Play.Velocity("car").z, 11f, 13f);
         Play.Run("touch ended 1166 100");
         Assert.False(Engine.Find("motorsesi").active);
         Play.Run("tilt 0.5", "wait 25");
@@ -44,7 +46,10 @@ public class DrivingTests
     public void PauseShowsOneInterstitialResumeClosesAndMenuLeaves()
     {
         Play.Start("1");
-        string output = Play.Run("touch began 1211 650", "wait 30");
+        string output = Play.Run("touch began 1166 100", "touch began 1211 650");
+        Vector3 paused = Play.Pose("car").position;
+        output += Play.Run("wait 30");
+        Assert.Equal(paused, Play.Pose("car").position);
         Assert.Single(Regex.Matches(output, "Interstitial ad shown"));
         Assert.Contains("RESTART", Play.Screen);
         Assert.Contains("RESUME", Play.Screen);
@@ -52,6 +57,7 @@ public class DrivingTests
         Play.Run("click 600 300", "wait 1");
         Assert.DoesNotContain("RESUME", Play.Screen);
         Assert.Contains("pauseicon", Play.Screen);
+        Assert.NotEqual(paused, Play.Pose("car").position);
         Assert.DoesNotContain("Interstitial", Play.Run("touch began 1211 650"));
         Assert.Contains("Loaded scene Menu", Play.Run("click 600 450"));
     }

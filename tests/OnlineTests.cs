@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 using Xunit;
@@ -75,6 +76,7 @@ public class OnlineTests
         Play.QuickGame();
         Play.Pose("car").position = new Vector3(12.3456f, 0.5f, -3);
         Play.Pose("car").eulerAngles = new Vector3(0, 270.5f, 0);
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         GoogleGPGSAgent.OnMessageReceived += received;
         try
         {
@@ -95,7 +97,8 @@ public class OnlineTests
         Play.QuickGame();
         Play.Run("touch began 1166 100", "wait 5");
         Assert.Equal(0f, Play.Velocity("car").magnitude);
-        Play.Run("wait 60", "touch began 1166 100", "wait 30", "tilt 0.5", "wait 10");
+        Play.Run("wait 60", "touch began 1166 100", "wait 30", "touch moved 600 400 1", "tilt 0.5", "wait 10");
+        Assert.InRange(Play.Velocity("car").magnitude, 8f, 9f);
         Assert.NotEqual(0f, Play.Pose("car").position.z);
         Assert.NotEqual(0f, Play.Pose("car").eulerAngles.y);
         Play.Run("tilt 0", "touch began 983 650");

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -77,6 +78,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 		if (bikereacilis == 1 && !Application.loadedLevelName.ToString().Equals("m1")) {
 			GoogleGPGS.Instance().LeaveRoom(roomId1);
 			CancelInvoke("veriyolla");
+			baglimi = false;
 			bikereacilis = 0;
 			bikerebu = 0;
 			bikerediger = 0;
@@ -845,12 +847,12 @@ public class GoogleGPGSListener : MonoBehaviour {
 				// 10–14. The message needs at least 24 characters, or Substring throws
 				// ArgumentOutOfRangeException. float.Parse accepts the trailing spaces left by
 				// PadRight. The y value is raised by 1.3, so a received "2.5  " puts the car at
-				// height 3.8.
-				Vector3 v = new Vector3 (float.Parse (Encoding.UTF8.GetString (messageData).Substring (0, 5)), (float.Parse (Encoding.UTF8.GetString (messageData).Substring (5, 5))+1.3f), float.Parse (Encoding.UTF8.GetString (messageData).Substring (10, 5)));
+				// height 3.8. The dot is read as veriyolla writes it, on every device language.
+				Vector3 v = new Vector3 (float.Parse (Encoding.UTF8.GetString (messageData).Substring (0, 5), CultureInfo.InvariantCulture), (float.Parse (Encoding.UTF8.GetString (messageData).Substring (5, 5), CultureInfo.InvariantCulture)+1.3f), float.Parse (Encoding.UTF8.GetString (messageData).Substring (10, 5), CultureInfo.InvariantCulture));
 				digeraraba.transform.position = v;
 				// Euler x, y and z sit at 15–17, 18–20 and 21–23, three characters each. For
 				// example, "270" and "45 " are read back as 270 and 45.
-				digeraraba.transform.eulerAngles = new Vector3 (float.Parse (Encoding.UTF8.GetString (messageData).Substring (15, 3)), float.Parse (Encoding.UTF8.GetString (messageData).Substring (18, 3)), float.Parse (Encoding.UTF8.GetString (messageData).Substring (21, 3)));
+				digeraraba.transform.eulerAngles = new Vector3 (float.Parse (Encoding.UTF8.GetString (messageData).Substring (15, 3), CultureInfo.InvariantCulture), float.Parse (Encoding.UTF8.GetString (messageData).Substring (18, 3), CultureInfo.InvariantCulture), float.Parse (Encoding.UTF8.GetString (messageData).Substring (21, 3), CultureInfo.InvariantCulture));
 			}
 	}
 
@@ -925,7 +927,8 @@ public class GoogleGPGSListener : MonoBehaviour {
 			// Euler angles. PadRight fills short values with spaces and Substring cuts long ones
 			// without rounding. For example, x = 12.3456 gives "12.34", x = 3 gives "3    ", and
 			// an angle of 270.5 gives "270". The widths and order must match OnMessageReceived.
-			this.buarabayeri = buaraba.transform.position.x.ToString().PadRight(5).Substring(0,5)+buaraba.transform.position.y.ToString().PadRight(5).Substring(0,5)+buaraba.transform.position.z.ToString().PadRight(5).Substring(0,5)+buaraba.transform.eulerAngles.x.ToString().PadRight(3).Substring(0,3)+buaraba.transform.eulerAngles.y.ToString().PadRight(3).Substring(0,3)+buaraba.transform.eulerAngles.z.ToString().PadRight(3).Substring(0,3);
+			// Numbers are written with a dot and without an exponent on every device language.
+			this.buarabayeri = buaraba.transform.position.x.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(5).Substring(0,5)+buaraba.transform.position.y.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(5).Substring(0,5)+buaraba.transform.position.z.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(5).Substring(0,5)+buaraba.transform.eulerAngles.x.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(3).Substring(0,3)+buaraba.transform.eulerAngles.y.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(3).Substring(0,3)+buaraba.transform.eulerAngles.z.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(3).Substring(0,3);
 			// Broadcast as a reliable message to every participant in roomId1.
 			GoogleGPGS.Instance ().BroadcastReliableMessage (roomId1, System.Text.Encoding.UTF8.GetBytes (buarabayeri.ToString ()));
 

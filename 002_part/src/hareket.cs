@@ -43,6 +43,10 @@ public class hareket : MonoBehaviour
     public Texture asagiok;
 
     private double sayi;
+    /// <summary>
+    /// The finger that last pressed gas or brake; only its sliding off the pedals releases them.
+    /// </summary>
+    private int pedalparmak;
 
     /// <summary>
     /// Edge latch for the back key: 0 means released, 1 means the press was already handled, so
@@ -110,6 +114,7 @@ public class hareket : MonoBehaviour
                          (touch.position.y < (Screen.height/60)*17)))
                     {
                         script.gaz(true);
+                        pedalparmak = touch.fingerId;
                         // 111 means gas and 222 means brake; 0 means neither.
                         sayi = 111;
                         motorsesi.audio.active = true;
@@ -120,6 +125,7 @@ public class hareket : MonoBehaviour
                          (touch.position.y < (Screen.height/60)*17)))
                     {
                         script.fren(true);
+                        pedalparmak = touch.fingerId;
                         sayi = 222;
                     }
                     else if (((touch.position.x > (Screen.width - (Screen.height/120)*19)) &&
@@ -128,6 +134,7 @@ public class hareket : MonoBehaviour
                                (touch.position.y < (Screen.height - Screen.height/30)))))
                     {
                         pausemi = true;
+                        Time.timeScale = 0;
                     }
                     else if ((touch.position.x > (Screen.width - (Screen.height/120)*38)) &&
                              (touch.position.x < (Screen.width - (Screen.height/120)*23)) &&
@@ -161,6 +168,7 @@ public class hareket : MonoBehaviour
                     {
                         script.gaz(true);
                         sayi = 111;
+                        pedalparmak = touch.fingerId;
                         script.fren(false);
                         motorsesi.audio.active = true;
                     }
@@ -171,9 +179,10 @@ public class hareket : MonoBehaviour
                     {
                         script.gaz(false);
                         sayi = 222;
+                        pedalparmak = touch.fingerId;
                         script.fren(true);
                     }
-                    else
+                    else if (touch.fingerId == pedalparmak)
                     {
                         script.gaz(false);
                         script.fren(false);

@@ -45,6 +45,10 @@ public class hareketmulti : MonoBehaviour
     private Vector3 arabailkyon;
 
     private double sayi;
+    /// <summary>
+    /// The finger that last pressed gas or brake; only its sliding off the pedals releases them.
+    /// </summary>
+    private int pedalparmak;
 
     private int bikere;
     private int reklamsayi;
@@ -103,6 +107,7 @@ public class hareketmulti : MonoBehaviour
                              (touch.position.y < (Screen.height/60)*17)))
                         {
                             script.gaz(true);
+                            pedalparmak = touch.fingerId;
                             sayi = 111;
                             motorsesi.audio.active = true;
                         }
@@ -112,6 +117,7 @@ public class hareketmulti : MonoBehaviour
                              (touch.position.y < (Screen.height/60)*17)))
                         {
                             script.fren(true);
+                            pedalparmak = touch.fingerId;
                             sayi = 222;
                         }
                         else if ((touch.position.x > (Screen.width - (Screen.height/120)*19)) &&
@@ -163,6 +169,7 @@ public class hareketmulti : MonoBehaviour
                         {
                             script.gaz(true);
                             sayi = 111;
+                            pedalparmak = touch.fingerId;
                             script.fren(false);
                             motorsesi.audio.active = true;
                         }
@@ -173,9 +180,10 @@ public class hareketmulti : MonoBehaviour
                         {
                             script.gaz(false);
                             sayi = 222;
+                            pedalparmak = touch.fingerId;
                             script.fren(true);
                         }
-                        else
+                        else if (touch.fingerId == pedalparmak)
                         {
                             script.gaz(false);
                             script.fren(false);
