@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 	[RequireComponent(typeof(CharacterController))]
@@ -31,7 +30,7 @@ using UnityEngine;
 			if (grounded)
 			{
 				moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
-				moveDirection = ((Component)this).transform.TransformDirection(moveDirection);
+				moveDirection = transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
 				if (Input.GetButton("Jump"))
 				{
@@ -41,7 +40,7 @@ using UnityEngine;
 			// Gravity is applied every step, including on the ground, so Move keeps pressing down
 			// and the Below flag stays set. At 20 and a 0.02 s step, that is 0.4 per step.
 			moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
-			CharacterController characterController = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
+			CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
 			CollisionFlags collisionFlags = characterController.Move(moveDirection * Time.deltaTime);
 			// grounded comes from this step's collision and controls input on the next step.
 			grounded = (collisionFlags & CollisionFlags.Below) != 0;

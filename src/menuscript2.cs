@@ -1,9 +1,6 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 	[Serializable]
 	public class menuscript2 : MonoBehaviour
@@ -116,28 +113,28 @@ using UnityScript.Lang;
 			{
 				// Integer division happens before the multiply, so positions snap down. For
 				// example, height 1080 gives 1080/10*7 = 756.
-				GUI.Label(new Rect((float)(width / 2), (float)(height / 10 * 7), (float)(width / 2), (float)(height / 5)), "Tap to Play");
+				GUI.Label(new Rect(width / 2, height / 10 * 7, width / 2, height / 5), "Tap to Play");
 			}
 			else
 			{
 				if (hangimenu == 1)
 				{
-					if (GUI.Button(new Rect((float)(width / 8 * 5 - width / 50), (float)(height / 20 * 8), (float)(width / 8 * 3), (float)(height / 10)), "FREE DRIVE"))
+					if (GUI.Button(new Rect(width / 8 * 5 - width / 50, height / 20 * 8, width / 8 * 3, height / 10), "FREE DRIVE"))
 					{
 						// Free drive loads through the same loading screen as a level, using scene
 						// "6".
 						hangibolum = 6;
 						hangimenu = 6;
 					}
-					if (GUI.Button(new Rect((float)(width / 8 * 5 - width / 50), (float)(height / 20 * 11), (float)(width / 8 * 3), (float)(height / 10)), "CAMPAIGN"))
+					if (GUI.Button(new Rect(width / 8 * 5 - width / 50, height / 20 * 11, width / 8 * 3, height / 10), "CAMPAIGN"))
 					{
 						hangimenu = 2;
 					}
-					if (GUI.Button(new Rect((float)(width / 8 * 5 - width / 50), (float)(height / 20 * 14), (float)(width / 8 * 3), (float)(height / 10)), "MULTIPLAYER"))
+					if (GUI.Button(new Rect(width / 8 * 5 - width / 50, height / 20 * 14, width / 8 * 3, height / 10), "MULTIPLAYER"))
 					{
 						hangimenu = 7;
 					}
-					if (GUI.Button(new Rect((float)(width / 8 * 5 - width / 50), (float)(height / 20 * 17), (float)(width / 8 * 3), (float)(height / 10)), "RATE"))
+					if (GUI.Button(new Rect(width / 8 * 5 - width / 50, height / 20 * 17, width / 8 * 3, height / 10), "RATE"))
 					{
 						Application.OpenURL("market://details?id=com.example.drivegame");
 					}
@@ -161,60 +158,51 @@ using UnityScript.Lang;
 								{
 									// Each cell is 2/19 of the width, with one column gap before
 									// it. At width 1900, i=2 starts at 100*2 + 200*1 = 400.
-									if (GUI.Button(new Rect((float)(width / 19 * i + width / 19 * 2 * (i - 1)), (float)(height / 16 * k + height / 16 * 2 * (k - 1) + height / 16), (float)(width / 19 * 2), (float)(height / 16 * 2)), (i + (k - 1) * 6).ToString()))
+									if (GUI.Button(new Rect(width / 19 * i + width / 19 * 2 * (i - 1), height / 16 * k + height / 16 * 2 * (k - 1) + height / 16, width / 19 * 2, height / 16 * 2), (i + (k - 1) * 6).ToString()))
 									{
 										hangibolum = i + (k - 1) * 6;
 										hangimenu = 6;
 									}
 								}
-								else if (i + (k - 1) * 6 > kacacik && GUI.Button(new Rect((float)(width / 19 * i + width / 19 * 2 * (i - 1)), (float)(height / 16 * k + height / 16 * 2 * (k - 1) + height / 16), (float)(width / 19 * 2), (float)(height / 16 * 2)), kilit))
+								else if (i + (k - 1) * 6 > kacacik && GUI.Button(new Rect(width / 19 * i + width / 19 * 2 * (i - 1), height / 16 * k + height / 16 * 2 * (k - 1) + height / 16, width / 19 * 2, height / 16 * 2), kilit))
 								{
 								}
-								int num = k;
-								k = num + 1;
+								k++;
 							}
 							i++;
 						}
 					}
 					else if (hangimenu == 3)
 					{
-						if (GUI.Button(new Rect((float)(width / 50), (float)(height / 20 * 14), (float)(width / 8 * 3), (float)(height / 10)), yildiz))
+						if (GUI.Button(new Rect(width / 50, height / 20 * 14, width / 8 * 3, height / 10), yildiz))
 						{
 							Application.OpenURL("market://details?id=com.example.drivegame");
 						}
-						if (GUI.Button(new Rect((float)(width / 50), (float)(height / 20 * 17), (float)(width / 8 * 3), (float)(height / 10)), "EXIT"))
+						if (GUI.Button(new Rect(width / 50, height / 20 * 17, width / 8 * 3, height / 10), "EXIT"))
 						{
-							IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Process.GetCurrentProcess().Threads);
-							while (enumerator.MoveNext())
+							foreach (ProcessThread processThread in Process.GetCurrentProcess().Threads)
 							{
-								object current = enumerator.Current;
-								if (!(current is ProcessThread))
-								{
-									current = RuntimeServices.Coerce(current, typeof(ProcessThread));
-								}
-								ProcessThread processThread = (ProcessThread)current;
 								processThread.Dispose();
-								UnityRuntimeServices.Update(enumerator, processThread);
 							}
 							Process.GetCurrentProcess().Kill();
 						}
 					}
 					else if (hangimenu == 4)
 					{
-						if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3), (float)(height / 7), (float)(height / 7 * 2), (float)(height / 7 * 2)), clio))
+						if (GUI.Button(new Rect((width - height / 7 * 4) / 3, height / 7, height / 7 * 2, height / 7 * 2), clio))
 						{
 							Application.LoadLevel("clioquick");
 						}
 						if (camaroacikmi)
 						{
-							if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7), (float)(height / 7 * 2), (float)(height / 7 * 2)), camaro))
+							if (GUI.Button(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7, height / 7 * 2, height / 7 * 2), camaro))
 							{
 								Application.LoadLevel("camaroquick");
 							}
 						}
 						else
 						{
-							if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7), (float)(height / 7 * 2), (float)(height / 7 * 2)), kilit))
+							if (GUI.Button(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7, height / 7 * 2, height / 7 * 2), kilit))
 							{
 								// kaciacmali is only the level number shown in the notice on
 								// screen 5.
@@ -223,39 +211,39 @@ using UnityScript.Lang;
 							}
 							// The car image is drawn over the lock button, so the car shows while
 							// the click still reaches the button.
-							GUI.Label(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7), (float)(height / 7 * 2), (float)(height / 7 * 2)), camaro);
+							GUI.Label(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7, height / 7 * 2, height / 7 * 2), camaro);
 						}
 						if (lamboacikmi)
 						{
-							if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3), (float)(height / 7 * 4), (float)(height / 7 * 2), (float)(height / 7 * 2)), lambo))
+							if (GUI.Button(new Rect((width - height / 7 * 4) / 3, height / 7 * 4, height / 7 * 2, height / 7 * 2), lambo))
 							{
 								Application.LoadLevel("lamboquick");
 							}
 						}
 						else
 						{
-							if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3), (float)(height / 7 * 4), (float)(height / 7 * 2), (float)(height / 7 * 2)), kilit))
+							if (GUI.Button(new Rect((width - height / 7 * 4) / 3, height / 7 * 4, height / 7 * 2, height / 7 * 2), kilit))
 							{
 								kaciacmali = 13;
 								hangimenu = 5;
 							}
-							GUI.Label(new Rect((float)((width - height / 7 * 4) / 3), (float)(height / 7 * 4), (float)(height / 7 * 2), (float)(height / 7 * 2)), lambo);
+							GUI.Label(new Rect((width - height / 7 * 4) / 3, height / 7 * 4, height / 7 * 2, height / 7 * 2), lambo);
 						}
 						if (otobusacikmi)
 						{
-							if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7 * 4), (float)(height / 7 * 2), (float)(height / 7 * 2)), otobus))
+							if (GUI.Button(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7 * 4, height / 7 * 2, height / 7 * 2), otobus))
 							{
 								Application.LoadLevel("otobusquick");
 							}
 						}
 						else
 						{
-							if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7 * 4), (float)(height / 7 * 2), (float)(height / 7 * 2)), kilit))
+							if (GUI.Button(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7 * 4, height / 7 * 2, height / 7 * 2), kilit))
 							{
 								kaciacmali = 19;
 								hangimenu = 5;
 							}
-							GUI.Label(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7 * 4), (float)(height / 7 * 2), (float)(height / 7 * 2)), otobus);
+							GUI.Label(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7 * 4, height / 7 * 2, height / 7 * 2), otobus);
 						}
 					}
 				}
@@ -264,15 +252,15 @@ using UnityScript.Lang;
 			// in this call is drawn in the same pass.
 			if (hangimenu == 5)
 			{
-				GUI.Label(new Rect(0f, (float)(height / 5), (float)width, (float)(height / 5)), RuntimeServices.op_Addition(RuntimeServices.op_Addition("UNLOCK  LEVEL  ", kaciacmali.ToString()), "  TO  PLAY"));
-				if (GUI.Button(new Rect((float)(width / 16 * 5), (float)(height / 20 * 11), (float)(width / 8 * 3), (float)(height / 10)), "OK"))
+				GUI.Label(new Rect(0f, height / 5, width, height / 5), "UNLOCK  LEVEL  " + kaciacmali + "  TO  PLAY");
+				if (GUI.Button(new Rect(width / 16 * 5, height / 20 * 11, width / 8 * 3, height / 10), "OK"))
 				{
 					hangimenu = 2;
 				}
 			}
 			if (hangimenu == 6)
 			{
-				GUI.Label(new Rect((float)(width / 2), (float)(height / 10 * 7), (float)(width / 2), (float)(height / 5)), "Loading...");
+				GUI.Label(new Rect(width / 2, height / 10 * 7, width / 2, height / 5), "Loading...");
 				// loadingbikere makes the scene load start only once, although OnGUI keeps running
 				// until the new scene replaces this one.
 				if (loadingbikere != 1)
@@ -284,11 +272,11 @@ using UnityScript.Lang;
 			}
 			if (hangimenu == 7)
 			{
-				if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3), (float)(height / 7), (float)(height / 7 * 2), (float)(height / 7 * 2)), friend))
+				if (GUI.Button(new Rect((width - height / 7 * 4) / 3, height / 7, height / 7 * 2, height / 7 * 2), friend))
 				{
 					GoogleGPGS.Instance().InvitePlayersToRoom(1, 1);
 				}
-				if (GUI.Button(new Rect((float)((width - height / 7 * 4) / 3 * 2 + height / 7 * 2), (float)(height / 7), (float)(height / 7 * 2), (float)(height / 7 * 2)), random))
+				if (GUI.Button(new Rect((width - height / 7 * 4) / 3 * 2 + height / 7 * 2, height / 7, height / 7 * 2, height / 7 * 2), random))
 				{
 					GoogleGPGS.Instance().StartQuickGame(1, 1, 1);
 				}
@@ -298,15 +286,15 @@ using UnityScript.Lang;
 				GUI.skin = guiSkin2;
 				// The ad covers the left 7/8 of the screen. The close button sits in the remaining
 				// right strip, at the bottom.
-				GUI.DrawTexture(new Rect(0f, 0f, (float)(width / 8 * 7), (float)height), reklam, ScaleMode.StretchToFill, true, 10f);
+				GUI.DrawTexture(new Rect(0f, 0f, width / 8 * 7, height), reklam, ScaleMode.StretchToFill, true, 10f);
 				// An invisible full-size button over the ad catches taps on it. The else-if means
 				// one click is handled by only one of the two buttons.
-				if (GUI.Button(new Rect(0f, 0f, (float)(width / 8 * 7), (float)height), string.Empty))
+				if (GUI.Button(new Rect(0f, 0f, width / 8 * 7, height), string.Empty))
 				{
 					reklamacilsin = false;
 					Application.OpenURL("market://details?id=com.example.cargogame");
 				}
-				else if (GUI.Button(new Rect((float)(width / 8 * 7), (float)(height - width / 8), (float)(width / 8), (float)(width / 8)), carpi))
+				else if (GUI.Button(new Rect(width / 8 * 7, height - width / 8, width / 8, width / 8), carpi))
 				{
 					reklamacilsin = false;
 					hangimenu = 0;
