@@ -97,8 +97,7 @@ public class hareket : MonoBehaviour
         // or the camera.
         if (Input.touchCount != 0)
         {
-            int i;
-            for (i = 0; i < Input.touchCount; i++)
+            for (int i = 0; i < Input.touchCount; i++)
             {
                 Touch touch = Input.touches[i];
                 //Touch Began
@@ -226,9 +225,8 @@ public class hareket : MonoBehaviour
         // Wheel model angle: full sideways tilt (acceleration.x of ±1) turns it ±180 degrees.
         float gidecek = tilt.z*-180;
         Vector3 temp = direksiyon.transform.localEulerAngles;
-        Vector3 temp2;
         temp.z = gidecek;
-        direksiyon.transform.localEulerAngles = temp2 = temp;
+        direksiyon.transform.localEulerAngles = temp;
     }
 
     public virtual void OnGUI()
@@ -247,23 +245,23 @@ public class hareket : MonoBehaviour
             // keeps replays of old levels from lowering progress.
             if(PreviewLabs.PlayerPrefs.HasKey("kacacik"))
             {
-                if(PreviewLabs.PlayerPrefs.GetInt("kacacik")==int.Parse((Application.loadedLevelName.ToString())))
+                if(PreviewLabs.PlayerPrefs.GetInt("kacacik")==int.Parse(Application.loadedLevelName))
                 {
-                    PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName.ToString())+1);
+                    PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName)+1);
                     PreviewLabs.PlayerPrefs.Flush();
                 }
                     
             }
             else
             {
-                PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName.ToString())+1);
+                PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName)+1);
                 PreviewLabs.PlayerPrefs.Flush();
             }
             if (GUI.Button(new Rect(ekranen/3, ekranboy/10 + 50, ekranen/3, ekranboy/10), "NEXT"))
             {
                 // Next loads the scene named by the current number plus one, so scenes have to be
                 // named by consecutive integers.
-                Application.LoadLevel((int.Parse((Application.loadedLevelName.ToString()))+1).ToString());
+                Application.LoadLevel((int.Parse(Application.loadedLevelName)+1).ToString());
             }
             if (GUI.Button(new Rect(ekranen/3, ekranboy/10*3 + 50, ekranen/3, ekranboy/10), yildiz))
                 Application.OpenURL("market://details?id=com.example.racinggame");
@@ -295,9 +293,9 @@ public class hareket : MonoBehaviour
                 // Time.timeScale is set back to 1 before loading, because timeScale is global and
                 // stays after a scene change.
                 Time.timeScale = 1;
-                Application.LoadLevel(Application.loadedLevelName.ToString());
+                Application.LoadLevel(Application.loadedLevelName);
             }
-            if (GUI.Button(new Rect((ekranen/3) + 0, (ekranboy/10)*3 + 50, ekranen/3, ekranboy/10), "MENU"))
+            if (GUI.Button(new Rect(ekranen/3, (ekranboy/10)*3 + 50, ekranen/3, ekranboy/10), "MENU"))
             {
                 Time.timeScale = 1;
                 Application.LoadLevel("Menu");
@@ -310,7 +308,7 @@ public class hareket : MonoBehaviour
             if (GUI.Button(new Rect(ekranen/3, ekranboy/10 + 50, ekranen/3, ekranboy/10), "RESTART"))
             {
                 Time.timeScale = 1;
-                Application.LoadLevel(Application.loadedLevelName.ToString());
+                Application.LoadLevel(Application.loadedLevelName);
             }
             if (GUI.Button(new Rect(ekranen/3, (ekranboy/10)*3 + 50, ekranen/3, ekranboy/10), "RESUME"))
             {

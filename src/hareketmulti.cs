@@ -94,8 +94,7 @@ public class hareketmulti : MonoBehaviour
 
             if (Input.touchCount != 0)
             {
-                int i;
-                for (i = 0; i < Input.touchCount; i++)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
                     Touch touch = Input.touches[i];
                     //Touch Began
@@ -222,9 +221,8 @@ public class hareketmulti : MonoBehaviour
             script.direksiyon(-tilt.z/(rigidbody.velocity.magnitude/12));
             float gidecek = tilt.z*-180;
             Vector3 temp = direksiyon.transform.localEulerAngles;
-            Vector3 temp2;
             temp.z = gidecek;
-            direksiyon.transform.localEulerAngles = temp2 = temp;
+            direksiyon.transform.localEulerAngles = temp;
         }
         else
         {
