@@ -66,7 +66,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 	void Update () {
 		// All three conditions are needed. bikereacilis == 0 schedules the send once per match,
 		// baglimi waits for a room, and the level name waits for the race scene.
-		if (bikereacilis == 0 && baglimi == true && Application.loadedLevelName.ToString().Equals("m1")) {
+		if (bikereacilis == 0 && baglimi == true && Application.loadedLevelName.Equals("m1")) {
 			// With a 0.2 s interval the pose is sent five times a second, starting one second
 			// after this line runs.
 			InvokeRepeating("veriyolla",1f,0.2f); //1f is how much time between the first one happening and the repeating starts 
@@ -75,7 +75,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 		// Runs once after the race scene is left. It leaves the room and clears the per-match
 		// flags, so the next match schedules sending again, finds both cars again and shows no
 		// loading box.
-		if (bikereacilis == 1 && !Application.loadedLevelName.ToString().Equals("m1")) {
+		if (bikereacilis == 1 && !Application.loadedLevelName.Equals("m1")) {
 			GoogleGPGS.Instance().LeaveRoom(roomId1);
 			CancelInvoke("veriyolla");
 			baglimi = false;
@@ -767,7 +767,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 		// Turns on the full-screen loading box. veriyolla clears it on its first run in "m1", and
 		// Update clears it when "m1" is left.
 		hazir = true;
-		StartCoroutine(MyMethod());
+		StartCoroutine(birsaniyebekle());
 		// Loads the race scene. Update then sees "m1" and, if baglimi is set, schedules veriyolla.
 		Application.LoadLevel("m1");
 	}
@@ -836,7 +836,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 		// hides it once the first message arrives.
 		GameObject.FindGameObjectWithTag("waiting").transform.localScale = new Vector3(0,0,2);
 		// Outside "m1" the message updates only kelime and the waiting object.
-		if (Application.loadedLevelName.ToString().Equals("m1")) {
+		if (Application.loadedLevelName.Equals("m1")) {
 				// The opponent's car is the object tagged "Finish". It is looked up once per
 				// match, and Update resets bikerediger when the scene is left.
 				if(bikerediger==0){
@@ -914,7 +914,7 @@ public class GoogleGPGSListener : MonoBehaviour {
 	void veriyolla() { 
 		// Runs on every InvokeRepeating tick. It sends nothing unless a room is known and "m1" is
 		// the loaded level.
-		if (baglimi == true && Application.loadedLevelName.ToString().Equals ("m1")) {
+		if (baglimi == true && Application.loadedLevelName.Equals ("m1")) {
 			// The local car is the object tagged "car". It is looked up on the first tick of each
 			// match only.
 			if(bikerebu==0){
@@ -930,12 +930,12 @@ public class GoogleGPGSListener : MonoBehaviour {
 			// Numbers are written with a dot and without an exponent on every device language.
 			this.buarabayeri = buaraba.transform.position.x.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(5).Substring(0,5)+buaraba.transform.position.y.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(5).Substring(0,5)+buaraba.transform.position.z.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(5).Substring(0,5)+buaraba.transform.eulerAngles.x.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(3).Substring(0,3)+buaraba.transform.eulerAngles.y.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(3).Substring(0,3)+buaraba.transform.eulerAngles.z.ToString("0.#####", CultureInfo.InvariantCulture).PadRight(3).Substring(0,3);
 			// Broadcast as a reliable message to every participant in roomId1.
-			GoogleGPGS.Instance ().BroadcastReliableMessage (roomId1, System.Text.Encoding.UTF8.GetBytes (buarabayeri.ToString ()));
+			GoogleGPGS.Instance ().BroadcastReliableMessage (roomId1, System.Text.Encoding.UTF8.GetBytes (buarabayeri));
 
 		} 
 	}
 
-IEnumerator MyMethod() {
+IEnumerator birsaniyebekle() {
 		yield return new WaitForSeconds(1f);
 	}
 	void Leave() {
